@@ -1,0 +1,7 @@
+public enum eGameStates {
+	NONE,
+	MAINMENU,
+	GAMEPLAY,
+	GAMEOVER,
+	INCENTIVE
+}
