@@ -109,7 +109,7 @@ public class LevelController : MonoBehaviour
 	
 	private void CheckGamePlayMode()
 	{
-		if(ModeSelection.selected_mode == ModeSelection.PlayMode.Sketch)
+		if(ModeSelection.selected_mode == ModeSelection.PlayMode.Picture)
 		{
 			SetRamdomImages("btn_", false);			
 		}
@@ -236,7 +236,7 @@ public class LevelController : MonoBehaviour
 	
 	private void SetLevelModeIconValues()
 	{
-		if ((int)ModeSelection.selected_mode == (int)ModeSelection.PlayMode.Sketch)
+		if ((int)ModeSelection.selected_mode == (int)ModeSelection.PlayMode.Picture)
 		{
 			PlayerPrefs.SetString("Level_" + SelectLevelController.level_index + "_Picture", "True");
 		}

@@ -15,9 +15,11 @@ public class UniversalAnalytics : MonoBehaviour {
 
 	public static void LogScreenView(string screenName)
 	{
+		googleAnalytics.LogScreen(screenName);
 	}
 
 	public static void LogEvent(string category, string action, string label, int value = 0)
 	{
+		googleAnalytics.LogEvent(category, action, label, value);
 	}
 }
