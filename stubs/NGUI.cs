@@ -43,7 +43,7 @@ public class EventDelegate
 public class UITweener : MonoBehaviour
 {
 	public float duration = 1f;
-	public float factor;
+	float factor;
 	float direction = 1f;
 	List<EventDelegate.Callback> onFinished;
 
