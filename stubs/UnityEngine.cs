@@ -32,8 +32,8 @@ namespace UnityEngine
 		}
 		public static Object FindObjectOfType(Type type) { return FindObjectsOfType(type).FirstOrDefault(); }
 
-		// Copies a GameObject, or a component's GameObject, with its children; references inside the copy
-		// that point into the original point at their copies.
+		// Copies a GameObject, or a component's GameObject, with its children and its arrays; references
+		// inside the copy that point into the original point at their copies.
 		public static Object Instantiate(Object original)
 		{
 			var map = new Dictionary<Object, Object>();
@@ -44,14 +44,14 @@ namespace UnityEngine
 					foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 					{
 						object value = f.GetValue(c);
-						if (value is Object o && map.ContainsKey(o))
-							f.SetValue(c, map[o]);
-						else if (value is Object[] array && array.Any(e => e is not null && map.ContainsKey(e)))
-						{
-							var mapped = (Object[])array.Clone();
-							for (int i = 0; i < mapped.Length; i++)
-								if (mapped[i] is not null && map.ContainsKey(mapped[i])) mapped[i] = map[mapped[i]];
+						if (value is Object o && map.TryGetValue(o, out Object mapped))
 							f.SetValue(c, mapped);
+						else if (value is Object[] array)
+						{
+							var copied = (Object[])array.Clone();
+							for (int i = 0; i < copied.Length; i++)
+								if (copied[i] is not null && map.TryGetValue(copied[i], out Object element)) copied[i] = element;
+							f.SetValue(c, copied);
 						}
 					}
 			if (copy.activeInHierarchy) copy.Activate();
