@@ -169,6 +169,8 @@ public class LevelController : MonoBehaviour
 		// The tapped object's name must be its number, or int.Parse throws.
 		if(finishedList.Contains(int.Parse(obj.name)))
 		{			
+			// An object already found is ignored, whether its box is still shrinking or gone.
+			if(obj_to_destroy.Contains(obj) || !hashtable_btns.ContainsKey(int.Parse(obj.name))) return;
 			obj_to_destroy.Add(obj);
 			object_particle.transform.localPosition = obj.transform.localPosition;
 			

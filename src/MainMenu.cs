@@ -101,7 +101,7 @@ public class MainMenu : BaseMenu {
 		Singleton<SoundManager>.Instance.PlayButtonClickSound ();
 		dailybonusPopup.GetComponent<TweenScale>().PlayReverse();
 		// Unlike FeedBack, the callback is added after the reverse tween starts.
-		dailybonusPopup.GetComponent<TweenScale>().AddOnFinished(new EventDelegate.Callback(ActivatePanel));
+		dailybonusPopup.GetComponent<TweenScale>().AddOnFinished(new EventDelegate(ActivatePanel) { oneShot = true });
 	}
 
 	public void ActivatePanel() {

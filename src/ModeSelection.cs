@@ -50,8 +50,7 @@ public class ModeSelection : BaseMenu {
 			SetMode (Singleton<GameManager>.Instance.player.experience_lvl, exp_for_random_mode, PlayMode.RandomSelection,  "RandomMode");
 		}
 		
-		// The click sound plays here for every button, so a locked mode also gets the one in
-		// SetMode, sounding twice.
+		// The click sound plays here for every button, locked modes included.
 		Singleton<SoundManager>.Instance.PlayButtonClickSound ();
 	}
 
@@ -69,7 +68,6 @@ public class ModeSelection : BaseMenu {
 			if (requiredXP != null){
 			requiredXP.gameObject.GetComponent<TweenAlpha>().PlayForward();
 			requiredXP.gameObject.GetComponent<TweenScale>().PlayForward();
-			Singleton<SoundManager>.Instance.PlayButtonClickSound();
 			}
 			else{
 				Debug.Log("XP is null");

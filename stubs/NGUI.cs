@@ -38,6 +38,10 @@ public class UIGrid : MonoBehaviour
 public class EventDelegate
 {
 	public delegate void Callback();
+	public Callback callback;
+	// A one-shot delegate is removed once it has run.
+	public bool oneShot;
+	public EventDelegate(Callback callback) { this.callback = callback; }
 }
 
 public class UITweener : MonoBehaviour
@@ -45,11 +49,12 @@ public class UITweener : MonoBehaviour
 	public float duration = 1f;
 	float factor;
 	float direction = 1f;
-	List<EventDelegate.Callback> onFinished;
+	List<EventDelegate> onFinished;
 
 	public void PlayForward() { direction = 1f; enabled = true; }
 	public void PlayReverse() { direction = -1f; enabled = true; }
-	public void AddOnFinished(EventDelegate.Callback callback) { (onFinished ??= new List<EventDelegate.Callback>()).Add(callback); }
+	public void AddOnFinished(EventDelegate.Callback callback) { AddOnFinished(new EventDelegate(callback)); }
+	public void AddOnFinished(EventDelegate del) { (onFinished ??= new List<EventDelegate>()).Add(del); }
 
 	void Update()
 	{
@@ -57,7 +62,11 @@ public class UITweener : MonoBehaviour
 		if (factor != (direction > 0 ? 1f : 0f)) return;
 		enabled = false;
 		if (onFinished != null)
-			foreach (EventDelegate.Callback callback in onFinished.ToArray()) callback();
+			foreach (EventDelegate del in onFinished.ToArray())
+			{
+				if (del.oneShot) onFinished.Remove(del);
+				del.callback();
+			}
 	}
 }
 

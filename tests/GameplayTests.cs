@@ -86,7 +86,7 @@ public class GameplayTests : GameTest
 		Run("wait 1.1");
 		Assert.Equal(Host.soughtPerLevel - 1, GameObject.FindGameObjectsWithTag("ImageButton").Length);
 		int other = Enumerable.Range(1, Host.objectsPerLevel).First(n => !sought.Contains(n));
-		Run("click LevelController.ObjectsBtnCallBack " + other, "click LevelController.WrongClickCallBack");
+		Run("click LevelController.ObjectsBtnCallBack " + other, "click LevelController.WrongClickCallBack", "click LevelController.ObjectsBtnCallBack " + sought[0]);
 		Assert.Equal(2, Player.wrongTapCount);
 		LevelController level = Live<LevelController>();
 		Run("click LevelController.HintBtnCallBack");
@@ -102,6 +102,7 @@ public class GameplayTests : GameTest
 	public void WinningPaysFirstWinBonusOnce()
 	{
 		Play(1);
+		Run("click LevelController.ObjectsBtnCallBack " + Sought()[0]);
 		FindAll();
 		Assert.Equal(State.ScoreBoard, Top);
 		Assert.Equal(5 * 10 + 50 + 100, Player.coins);

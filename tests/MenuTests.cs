@@ -35,6 +35,8 @@ public class MenuTests : GameTest
 		Assert.False(PanelOn);
 		Run("wait 0.6");
 		Assert.True(PanelOn);
+		Run("click MainMenu.DailyBonusButtonClicked", "wait 1.1");
+		Assert.False(PanelOn);
 	}
 
 	[Fact]
