@@ -238,7 +238,7 @@ public class LevelController : MonoBehaviour
 	
 	private void SetLevelModeIconValues()
 	{
-		if ((int)ModeSelection.selected_mode == (int)ModeSelection.PlayMode.Picture)
+		if (ModeSelection.selected_mode == ModeSelection.PlayMode.Picture)
 		{
 			PlayerPrefs.SetString("Level_" + SelectLevelController.level_index + "_Picture", "True");
 		}
