@@ -101,9 +101,9 @@ public class LevelController : MonoBehaviour
 		{
 			// Range with ints excludes the upper bound, so every index into uniqueNumbers is
 			// valid.
-			int compairSlotIndex = uniqueNumbers[UnityEngine.Random.Range(0, uniqueNumbers.Count)];
-			finishedList.Add(compairSlotIndex);
-			uniqueNumbers.Remove(compairSlotIndex);
+			int object_number = uniqueNumbers[UnityEngine.Random.Range(0, uniqueNumbers.Count)];
+			finishedList.Add(object_number);
+			uniqueNumbers.Remove(object_number);
 		}
 	}
 	
@@ -111,32 +111,32 @@ public class LevelController : MonoBehaviour
 	{
 		if(ModeSelection.selected_mode == ModeSelection.PlayMode.Picture)
 		{
-			SetRamdomImages("btn_", false);			
+			SetRandomImages("btn_", false);			
 		}
 		else if(ModeSelection.selected_mode == ModeSelection.PlayMode.Silhouette)
 		{
-			SetRamdomImages("btn_", true);
+			SetRandomImages("btn_", true);
 		}
 		else if(ModeSelection.selected_mode == ModeSelection.PlayMode.Text)
 		{
-			SetRamdomImages("text_",false);
+			SetRandomImages("text_",false);
 		}
 		else if(ModeSelection.selected_mode == ModeSelection.PlayMode.RandomSelection)
 		{
 			// Integer Range(1,4) yields 1, 2 or 3, one per play mode.
-			int random_appent = UnityEngine.Random.Range(1,4);
+			int random_mode = UnityEngine.Random.Range(1,4);
 
-			if(random_appent == 1)
+			if(random_mode == 1)
 			{
-				SetRamdomImages("btn_", false);
+				SetRandomImages("btn_", false);
 			}
-			if(random_appent == 2)
+			if(random_mode == 2)
 			{
-				SetRamdomImages("btn_", true);
+				SetRandomImages("btn_", true);
 			}
-			if(random_appent == 3)
+			if(random_mode == 3)
 			{
-				SetRamdomImages("text_",false);
+				SetRandomImages("text_",false);
 			}
 		}
 	}
@@ -144,7 +144,7 @@ public class LevelController : MonoBehaviour
 	/*
 	 Sets the random images to the Scrollview buttons.
 	*/
-	private void SetRamdomImages(string str_prefix,bool is_silhouette_flag)
+	private void SetRandomImages(string str_prefix,bool is_silhouette_flag)
 	{
 		for(int i=0; i < scrollview_btns.Length;i++)
 		{
